@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+
+
+namespace LsApp
+{
+    public static class lsCommon
+    {
+        private static string mDBPath="";
+
+        public static string Name
+        {
+            get
+            {
+                return mDBPath;
+            }
+            set
+            {
+                // Pass the folder without a trailing backslash. One is appended here.
+                mDBPath = value + "\\";
+            }
+        }
+    }
+}

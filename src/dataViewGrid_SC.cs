@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing.Design;
+using System.Windows.Forms;
+
+using System.Data.SQLite;
+
+namespace LsApp
+{
+    //---------------------------
+    public partial class dataViewGrid_SC : DataViewGrid_DN
+    {
+        public string mSqName;
+        int mSelRow, mSelCol;
+
+        public dataViewGrid_SC()
+        {
+            InitializeComponent();
+        }
+        //---------------
+        private static string QuoteName(string name)
+        {
+            // Quotes a name as an SQLite identifier, doubling inner quotes: a"b becomes "a""b".
+            // Null is treated as an empty name.
+            return "\"" + (name ?? "").Replace("\"", "\"\"") + "\"";
+        }
+        //---------------
+        public void LoadRec2Cell(string ss, int nRow, int nCol)
+        {
+            // An empty field name leaves the cell's existing items untouched.
+            if (ss == "") return;
+            //--- read record list
+            string sPath = lsCommon.Name;
+            // The file is named after the table. Name already ends in a backslash, so folder
+            // C:\data and table T give C:\data\T.db.
+            sPath += mSqName + ".db";
+            string recStr;
+            recStr = "SELECT DISTINCT " + QuoteName(ss) + " FROM " + QuoteName(mSqName);
+
+            var connection = new SQLiteConnection("data source=" + sPath);
+            var command = new SQLiteCommand();
+            connection.Open();
+            command.Connection = connection;
+            command.CommandText = recStr;
+
+            SQLiteDataReader UPreader;
+            UPreader = command.ExecuteReader();
+            List<string> rnN = new List<string>();
+            string sn;
+            while (UPreader.Read())
+            {
+                sn = UPreader[0].ToString();
+                rnN.Add(sn);
+
+                // Caps the dropdown at twenty values. With no ORDER BY, which twenty appear
+                // follows SQLite's row order.
+                if (rnN.Count >= 20) break;
+            }
+            UPreader.Close();
+            connection.Close();
+
+            //--- display record list
+            DataGridViewComboEditBoxCell dcb = (DataGridViewComboEditBoxCell)Rows[nRow].Cells[nCol];
+            // Replaces rather than appends, so values of a previously picked field don't linger.
+            dcb.Items.Clear();
+            foreach (string s in rnN)
+            {
+                dcb.Items.Add(s);
+            }
+        }
+        //--------------
+        private void dataViewGrid_SC_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            e.Control.GetType().ToString();
+            // Only the combo box editor gets the handler; other editing controls are ignored.
+            switch (e.Control.GetType().ToString())
+            {
+                case "System.Windows.Forms.DataGridViewComboBoxEditingControl":
+                    ((ComboBox)e.Control).SelectedValueChanged += new EventHandler(CDynIngDGV_SelectedValueChanged);
+                    break;
+                default:
+                    break;
+            }
+        }
+        //---
+        private void CDynIngDGV_SelectedValueChanged(object sender, EventArgs e)
+        {
+            string s;
+            switch (sender.GetType().ToString())
+            {
+                case "System.Windows.Forms.DataGridViewComboBoxEditingControl":
+                    // The sender carries no cell position, so the last clicked cell decides. Only
+                    // picks in column 0 trigger a lookup.
+                    if (mSelCol != 0) return;
+                    s = ((ComboBox)sender).Text;
+                    LoadRec2Cell(s, mSelRow, 1);
+                    break;
+                default:
+                    break;
+            }
+        }
+        //------------
+        private void dataViewGrid_SC_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // Remembered for the combo handler. Header clicks store -1.
+            mSelRow = e.RowIndex;
+            mSelCol = e.ColumnIndex;
+        }
+
+    }
+
+}

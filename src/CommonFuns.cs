@@ -45,10 +45,14 @@ namespace LsApp
 
                     case '）':
 
+                        // Each popped operator is followed by a space, so a '-' does not run
+                        // into the next operand as its sign.
                         while (stack2[top2] != '(' && stack2[top2] != '（')
                         {
                             stack1[s2] = stack2[top2];
                             top2--;
+                            s2++;
+                            stack1[s2] = ' ';
                             s2++;
                         }
                         top2--;
@@ -177,7 +181,7 @@ namespace LsApp
                         // must be followed by the space that trans writes.
                         while (c != '(' && c != ')' && c != '（' && c != '）' && c != '+' && c != '-' && c != '*' && c != '/' && c != ' ' && c != '#')
                         {
-                            if (!(c >= '0' && c <= '9')) { jishu = false; }
+                            if (!(c >= '0' && c <= '9' || c == '.')) { jishu = false; }
                             temp[tempn] = c;
                             tempn++;
                             c = s[n];
@@ -208,8 +212,8 @@ namespace LsApp
                                 break;
                             }
                         }
-                        // Tokens made only of digits are copied through unchanged. Other names
-                        // with no matching row are dropped.
+                        // Numbers, made only of digits and '.', are copied through unchanged.
+                        // Other names with no matching row are dropped.
                         if (jishu)
                         {
                             str += tempstr;

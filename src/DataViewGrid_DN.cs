@@ -138,9 +138,8 @@ namespace LsApp
               if (gRow < 0)
                   return nRow;
 
-              // The last row never moves down; while users may add rows it is the empty new-row
-              // line.
-              if (gRow >= this.Rows.Count - 1)
+              // The last row never moves down, and no row moves into the empty new-row line.
+              if (gRow >= this.Rows.Count - 1 || this.Rows[gRow + 1].IsNewRow)
                   return nRow;
 
               if (this.Rows[gRow].Cells[0].Value == null)

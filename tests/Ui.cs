@@ -55,9 +55,9 @@ namespace LsApp.Tests
                 form.Controls.Add(control);
             }
             form.Show();
-            // Mono builds the form's BindingContext on first use and ends any edit in doing so;
-            // built now, the first combo edit keeps its editor.
-            form.BindingContext.ToString();
+            // Under Mono the first use of a form's BindingContext ends the edit under way, taking
+            // the combo's editor with it; made now, before any edit, it doesn't.
+            form.BindingContext = new BindingContext();
         }
 
         /// <summary>The values of a column, the new-row line left out.</summary>

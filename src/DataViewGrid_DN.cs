@@ -179,8 +179,8 @@ namespace LsApp
           public  void DelSelRow()
           {//删除选择的行
               // Reset after removal so a repeat call cannot remove the row that slid into this
-              // index.
-              if (mSelRow >= 0 && mSelRow < this.Rows.Count)
+              // index. The new-row line can't be removed and stays.
+              if (mSelRow >= 0 && mSelRow < this.Rows.Count && !this.Rows[mSelRow].IsNewRow)
               {
                   this.Rows.Remove(this.Rows[mSelRow]);
                   mSelRow = -1;

@@ -31,7 +31,7 @@ namespace LsApp
 
         /// <summary>
         /// 0 none, 1 fixed-field grid, 2 numeric grid. Set by cell clicks and reset to 0 after a
-        /// delete.
+        /// delete, 新建 or a loaded layout.
         /// </summary>
         int mSelView;
         int mSelRow;
@@ -93,6 +93,8 @@ namespace LsApp
         /// </summary>
         private void toolStripButtonNew_Click(object sender, EventArgs e)
         {
+            // The clicked row goes with the old layout.
+            mSelView = 0;
             dataGridView1.Rows.Clear();
             dataGridView1.Columns.Clear();
 
@@ -421,6 +423,7 @@ namespace LsApp
 
                 dataGridView2.Rows.Clear();
                 dataGridView2.Columns.Clear();
+                mSelView = 0;
 
                 this.dataGridView1.Columns.Add("column1", "目录名");
                 this.dataGridView2.Columns.Add("column2", "目录名");

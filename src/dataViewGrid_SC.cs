@@ -37,14 +37,13 @@ namespace LsApp
             string recStr;
             recStr = "SELECT DISTINCT " + QuoteName(ss) + " FROM " + QuoteName(mSqName);
 
-            var connection = new SQLiteConnection("data source=" + sPath);
-            var command = new SQLiteCommand();
+            using var connection = new SQLiteConnection("data source=" + sPath);
+            using var command = new SQLiteCommand();
             connection.Open();
             command.Connection = connection;
             command.CommandText = recStr;
 
-            SQLiteDataReader UPreader;
-            UPreader = command.ExecuteReader();
+            using SQLiteDataReader UPreader = command.ExecuteReader();
             List<string> rnN = new List<string>();
             string sn;
             while (UPreader.Read())
@@ -76,6 +75,8 @@ namespace LsApp
             switch (e.Control.GetType().ToString())
             {
                 case "System.Windows.Forms.DataGridViewComboBoxEditingControl":
+                    // The grid may reuse its editor, so the handler is taken off before it is added.
+                    ((ComboBox)e.Control).SelectedValueChanged -= new EventHandler(CDynIngDGV_SelectedValueChanged);
                     ((ComboBox)e.Control).SelectedValueChanged += new EventHandler(CDynIngDGV_SelectedValueChanged);
                     break;
                 default:

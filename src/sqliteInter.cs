@@ -60,9 +60,9 @@ namespace LsApp
         public void sqExecute(string sqPath, string recStr)
         {
             // sqlite数据库连接字符串  
-            var connection = new SQLiteConnection("data source=" + sqPath);
+            using var connection = new SQLiteConnection("data source=" + sqPath);
             // 创建要给SQL命令对象并指定要执行的SQL命令  
-            var command = new SQLiteCommand();
+            using var command = new SQLiteCommand();
 
             // 打开连接用于执行SQL查询  
             connection.Open();
@@ -85,17 +85,16 @@ namespace LsApp
         public List<string> sqReadRecName(string sqPath, string recStr)
         {
             // sqlite数据库连接字符串  
-            var connection = new SQLiteConnection("data source=" + sqPath);
+            using var connection = new SQLiteConnection("data source=" + sqPath);
             // 创建要给SQL命令对象并指定要执行的SQL命令  
-            var command = new SQLiteCommand();
+            using var command = new SQLiteCommand();
 
             // 打开连接用于执行SQL查询  
             connection.Open();
             command.Connection = connection;
             command.CommandText = recStr;
 
-            SQLiteDataReader UPreader;
-            UPreader = command.ExecuteReader();
+            using SQLiteDataReader UPreader = command.ExecuteReader();
             List<string> rnN = new List<string>();
             string sn;
             while (UPreader.Read())
@@ -121,9 +120,9 @@ namespace LsApp
         {
             //--- Read Att
             // sqlite数据库连接字符串  
-            var connection = new SQLiteConnection("data source=" + sqPath);
+            using var connection = new SQLiteConnection("data source=" + sqPath);
             // 创建要给SQL命令对象并指定要执行的SQL命令  
-            var command = new SQLiteCommand();
+            using var command = new SQLiteCommand();
 
             // 打开连接用于执行SQL查询  
             connection.Open();
@@ -132,8 +131,7 @@ namespace LsApp
             command.Connection = connection;
             command.CommandText = recStr;
 
-            SQLiteDataReader UPreader;
-            UPreader = command.ExecuteReader();
+            using SQLiteDataReader UPreader = command.ExecuteReader();
             int nc;
             nc = UPreader.FieldCount;
             // A result without exactly three columns returns with the lists unchanged.
@@ -170,17 +168,16 @@ namespace LsApp
         public List<string> sqReadDISTINCTRec(string sqPath, string recStr)
         {
             // sqlite数据库连接字符串  
-            var connection = new SQLiteConnection("data source=" + sqPath);
+            using var connection = new SQLiteConnection("data source=" + sqPath);
             // 创建要给SQL命令对象并指定要执行的SQL命令  
-            var command = new SQLiteCommand();
+            using var command = new SQLiteCommand();
             
             // 打开连接用于执行SQL查询  
             connection.Open();
             command.Connection = connection;
             command.CommandText = recStr;
 
-            SQLiteDataReader UPreader;
-            UPreader = command.ExecuteReader();
+            using SQLiteDataReader UPreader = command.ExecuteReader();
             List<string> rnN = new List<string>();
             string sn;
             while (UPreader.Read())

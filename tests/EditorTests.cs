@@ -153,15 +153,21 @@ namespace LsApp.Tests
         [Fact]
         public void Delete_RemovesTheClickedField()
         {
-            NewLayout(new[] { "供应商" }, new[] { "数量", "单价" });
+            NewLayout(new[] { "供应商", "品种", "产地" }, new[] { "数量", "单价" });
 
             Ui.Click(mFixed, 2);
             Assert.Empty(Press("Del"));
             Ui.Click(mNumeric, 0);
             Press("Del");
 
-            Assert.Equal(new[] { "序号", "日期" }, Ui.Column(mFixed));
+            Assert.Equal(new[] { "序号", "日期", "品种", "产地" }, Ui.Column(mFixed));
             Assert.Equal(new[] { "单价" }, Ui.Column(mNumeric, 0));
+
+            // A field clicked before 新建 is gone with its layout: 删除 then removes nothing.
+            Ui.Click(mFixed, 3);
+            Press("New");
+            Assert.Empty(Press("Del"));
+            Assert.Equal(new[] { "序号", "日期" }, Ui.Column(mFixed));
         }
 
         [Fact]

@@ -86,6 +86,11 @@ namespace LsApp.Tests
             grid.DelSelRow();
 
             Assert.Equal(new[] { "甲", "丙" }, Ui.Column(grid));
+
+            // The new-row line stays.
+            Ui.Click(grid, grid.NewRowIndex);
+            grid.DelSelRow();
+            Assert.Equal(new[] { "甲", "丙" }, Ui.Column(grid));
         }
 
         [Fact]

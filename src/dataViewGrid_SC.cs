@@ -43,26 +43,24 @@ namespace LsApp
             command.Connection = connection;
             command.CommandText = recStr;
 
-            using SQLiteDataReader UPreader = command.ExecuteReader();
-            List<string> rnN = new List<string>();
-            string sn;
-            while (UPreader.Read())
+            using SQLiteDataReader reader = command.ExecuteReader();
+            List<string> recs = new List<string>();
+            while (reader.Read())
             {
-                sn = UPreader[0].ToString();
-                rnN.Add(sn);
+                recs.Add(reader[0].ToString());
 
                 // Caps the dropdown at twenty values. With no ORDER BY, which twenty appear
                 // follows SQLite's row order.
-                if (rnN.Count >= 20) break;
+                if (recs.Count >= 20) break;
             }
-            UPreader.Close();
+            reader.Close();
             connection.Close();
 
             //--- display record list
             DataGridViewComboEditBoxCell dcb = (DataGridViewComboEditBoxCell)Rows[nRow].Cells[nCol];
             // Replaces rather than appends, so values of a previously picked field don't linger.
             dcb.Items.Clear();
-            foreach (string s in rnN)
+            foreach (string s in recs)
             {
                 dcb.Items.Add(s);
             }

@@ -94,18 +94,16 @@ namespace LsApp
             command.Connection = connection;
             command.CommandText = recStr;
 
-            using SQLiteDataReader UPreader = command.ExecuteReader();
-            List<string> rnN = new List<string>();
-            string sn;
-            while (UPreader.Read())
+            using SQLiteDataReader reader = command.ExecuteReader();
+            List<string> recs = new List<string>();
+            while (reader.Read())
             {
-                sn = UPreader[1].ToString();
-                rnN.Add(sn);
+                recs.Add(reader[1].ToString());
             }
-            UPreader.Close();
+            reader.Close();
             connection.Close();
 
-            return rnN;
+            return recs;
         }
         /// <summary>
         /// 读属性表
@@ -131,30 +129,28 @@ namespace LsApp
             command.Connection = connection;
             command.CommandText = recStr;
 
-            using SQLiteDataReader UPreader = command.ExecuteReader();
-            int nc;
-            nc = UPreader.FieldCount;
+            using SQLiteDataReader reader = command.ExecuteReader();
             // A result without exactly three columns returns with the lists unchanged.
-            if (nc != 3)
+            if (reader.FieldCount != 3)
             {
-                UPreader.Close();
+                reader.Close();
                 connection.Close();
                 return;
             }
 
-            while (UPreader.Read())
+            while (reader.Read())
             {
-                string sn = UPreader[0].ToString();
+                string rec = reader[0].ToString();
                 // The second column must hold integer text. "3" gives 3, while "3.5" or an empty
                 // value throws FormatException mid-read, after earlier rows were added.
-                int no = Convert.ToInt32(UPreader[1].ToString());
-                string sj = UPreader[2].ToString();
+                int att = Convert.ToInt32(reader[1].ToString());
+                string method = reader[2].ToString();
 
-                sName.Add(sn);
-                nAtt.Add(no);
-                sMed.Add(sj);
+                sName.Add(rec);
+                nAtt.Add(att);
+                sMed.Add(method);
             }
-            UPreader.Close();
+            reader.Close();
             connection.Close();
 
             return;
@@ -177,21 +173,19 @@ namespace LsApp
             command.Connection = connection;
             command.CommandText = recStr;
 
-            using SQLiteDataReader UPreader = command.ExecuteReader();
-            List<string> rnN = new List<string>();
-            string sn;
-            while (UPreader.Read())
+            using SQLiteDataReader reader = command.ExecuteReader();
+            List<string> recs = new List<string>();
+            while (reader.Read())
             {
-                sn = UPreader[0].ToString();
-                rnN.Add(sn);
+                recs.Add(reader[0].ToString());
 
                 // Capped at 100 rows, a larger limit than the grid's twenty.
-                if (rnN.Count >= 100) break;
+                if (recs.Count >= 100) break;
             }
-            UPreader.Close();
+            reader.Close();
             connection.Close();
 
-            return rnN;
+            return recs;
         }
     }
 }

@@ -68,21 +68,20 @@ namespace LsApp
         //--------------
         private void dataViewGrid_SC_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            e.Control.GetType().ToString();
             // Only the combo box editor gets the handler; other editing controls are ignored.
             switch (e.Control.GetType().ToString())
             {
                 case "System.Windows.Forms.DataGridViewComboBoxEditingControl":
                     // The grid may reuse its editor, so the handler is taken off before it is added.
-                    ((ComboBox)e.Control).SelectedValueChanged -= new EventHandler(CDynIngDGV_SelectedValueChanged);
-                    ((ComboBox)e.Control).SelectedValueChanged += new EventHandler(CDynIngDGV_SelectedValueChanged);
+                    ((ComboBox)e.Control).SelectedValueChanged -= new EventHandler(EditingComboBox_SelectedValueChanged);
+                    ((ComboBox)e.Control).SelectedValueChanged += new EventHandler(EditingComboBox_SelectedValueChanged);
                     break;
                 default:
                     break;
             }
         }
         //---
-        private void CDynIngDGV_SelectedValueChanged(object sender, EventArgs e)
+        private void EditingComboBox_SelectedValueChanged(object sender, EventArgs e)
         {
             string s;
             switch (sender.GetType().ToString())

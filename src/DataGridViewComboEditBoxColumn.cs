@@ -10,8 +10,7 @@ namespace LsApp
         {
             // Every cell of this column is a DataGridViewComboEditBoxCell, as LoadRec2Cell
             // expects.
-            DataGridViewComboEditBoxCell dcec = new DataGridViewComboEditBoxCell(); 
-            this.CellTemplate = dcec; 
+            this.CellTemplate = new DataGridViewComboEditBoxCell();
         }
     }
 }

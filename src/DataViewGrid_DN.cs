@@ -101,66 +101,64 @@ namespace LsApp
           /// </summary>
           public int RowUp(int nRow)
           { //往上移一行
-              int gRow = nRow;
 
 
-              if (gRow <= 0)
+              if (nRow <= 0)
                   return nRow;
 
-              if (this.Rows[gRow].Cells[0].Value == null)
+              if (this.Rows[nRow].Cells[0].Value == null)
               {
                   return nRow;
               }
               List<Object> vstr = new List<object>();
               for (int j = 0; j < this.Columns.Count; j++)
               {
-                  vstr.Add(this.Rows[gRow].Cells[j].Value);
+                  vstr.Add(this.Rows[nRow].Cells[j].Value);
 
               }
               for (int j = 0; j < this.Columns.Count; j++)
               {
-                  this.Rows[gRow].Cells[j].Value = this.Rows[gRow - 1].Cells[j].Value;
-                  this.Rows[gRow - 1].Cells[j].Value = vstr[j];
+                  this.Rows[nRow].Cells[j].Value = this.Rows[nRow - 1].Cells[j].Value;
+                  this.Rows[nRow - 1].Cells[j].Value = vstr[j];
 
               }
 
-              this.Rows[gRow - 1].Selected = true;
-              this.Rows[gRow].Selected = false;
+              this.Rows[nRow - 1].Selected = true;
+              this.Rows[nRow].Selected = false;
 
               return nRow - 1;//新的选择
           }
 
           public int RowDn(int nRow)
           {//往下移一行
-              int gRow = nRow;
 
 
-              if (gRow < 0)
+              if (nRow < 0)
                   return nRow;
 
               // The last row never moves down, and no row moves into the empty new-row line.
-              if (gRow >= this.Rows.Count - 1 || this.Rows[gRow + 1].IsNewRow)
+              if (nRow >= this.Rows.Count - 1 || this.Rows[nRow + 1].IsNewRow)
                   return nRow;
 
-              if (this.Rows[gRow].Cells[0].Value == null)
+              if (this.Rows[nRow].Cells[0].Value == null)
               {
                   return nRow;
               }
               List<Object> vstr = new List<object>();
               for (int j = 0; j < this.Columns.Count; j++)
               {
-                  vstr.Add(this.Rows[gRow].Cells[j].Value);
+                  vstr.Add(this.Rows[nRow].Cells[j].Value);
 
               }
               for (int j = 0; j < this.Columns.Count; j++)
               {
-                  this.Rows[gRow].Cells[j].Value = this.Rows[gRow + 1].Cells[j].Value;
-                  this.Rows[gRow + 1].Cells[j].Value = vstr[j];
+                  this.Rows[nRow].Cells[j].Value = this.Rows[nRow + 1].Cells[j].Value;
+                  this.Rows[nRow + 1].Cells[j].Value = vstr[j];
 
               }
 
-              this.Rows[gRow + 1].Selected = true;
-              this.Rows[gRow].Selected = false;
+              this.Rows[nRow + 1].Selected = true;
+              this.Rows[nRow].Selected = false;
 
               return nRow + 1;//新选择的
           }

@@ -222,7 +222,7 @@ namespace LsApp
                 }
             }
 
-            string dir=lsCommon.Name;
+            string dir=lsCommon.DBPath;
             if (!Directory.Exists(dir))
             {
                 Directory.CreateDirectory(dir);
@@ -292,7 +292,7 @@ namespace LsApp
                 }
 
                //修改数据库名
-                dbPath = lsCommon.Name+"\\LsBases.db";
+                dbPath = lsCommon.DBPath+"\\LsBases.db";
                 // Registers the new name in the lsBases table of LsBases.db.
                 strdm = "INSERT INTO lsBases(" + "数据库名" + ") VALUES (" + "\"" + strNam + "\"" + ")";
                 msq.sqExecute(dbPath, strdm);
@@ -412,7 +412,7 @@ namespace LsApp
                 //读取基础TablebaseName att字段
                 //执行查询
                 string sql = "select * from \"" + baseName.Replace("\"", "\"\"") + "att\" where 1=1";
-                string dbPath = lsCommon.Name;
+                string dbPath = lsCommon.DBPath;
                 dbPath = dbPath + baseName + ".db";
                 List<string> rec = new List<string>();
                 List<string> method = new List<string>();

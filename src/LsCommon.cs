@@ -7,7 +7,7 @@ namespace LsApp
     {
         private static string mDBPath="";
 
-        public static string Name
+        public static string DBPath
         {
             get
             {

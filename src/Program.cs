@@ -34,9 +34,9 @@ namespace LsApp
         /// </summary>
         public static EdtSqlForm OpenEditor(string dataDir)
         {
-            lsCommon.Name = dataDir;
+            lsCommon.DBPath = dataDir;
             // The same path as the save's, which registers new names here.
-            string basesPath = lsCommon.Name + "\\LsBases.db";
+            string basesPath = lsCommon.DBPath + "\\LsBases.db";
             sqLiteInter sq = new sqLiteInter();
             sq.sqExecute(basesPath, "CREATE TABLE IF NOT EXISTS lsBases(数据库名 TEXT)");
 

@@ -30,8 +30,8 @@ namespace LsApp
             // An empty field name leaves the cell's existing items untouched.
             if (ss == "") return;
             //--- read record list
-            string sPath = lsCommon.Name;
-            // The file is named after the table. Name already ends in a backslash, so folder
+            string sPath = lsCommon.DBPath;
+            // The file is named after the table. DBPath already ends in a backslash, so folder
             // C:\data and table T give C:\data\T.db.
             sPath += mSqName + ".db";
             string recStr;

@@ -195,7 +195,7 @@ namespace LsApp.Tests
 
             Assert.Equal(new[] { "保存数据库成功" }, Save(" 订单 "));
 
-            string db = lsCommon.Name + "订单.db";
+            string db = lsCommon.DBPath + "订单.db";
             Assert.Equal(new[] { "序号", "日期", "供应商", "数量" }, msq.sqReadRecName(db, "PRAGMA table_info('订单')"));
             List<string> rec = new List<string>(), method = new List<string>();
             List<int> att = new List<int>();
@@ -203,7 +203,7 @@ namespace LsApp.Tests
             Assert.Equal(new[] { "序号", "日期", "供应商", "数量" }, rec);
             Assert.Equal(new[] { 0, 0, 0, 1 }, att);
             Assert.Equal(new[] { "", "", "", "单价*2" }, method);
-            Assert.Equal(new[] { "订单" }, msq.sqReadDISTINCTRec(lsCommon.Name + "\\LsBases.db", "SELECT 数据库名 FROM lsBases"));
+            Assert.Equal(new[] { "订单" }, msq.sqReadDISTINCTRec(lsCommon.DBPath + "\\LsBases.db", "SELECT 数据库名 FROM lsBases"));
         }
 
         [Fact]
@@ -214,7 +214,7 @@ namespace LsApp.Tests
             Assert.Equal(new[] { "请输入数据库名。" }, Save(" "));
             Assert.Equal(new[] { "数据库名只能由汉字、字母和数字组成。" }, Save("订-单"));
             Assert.Equal(new[] { "数据库名第一个字符不能是数字。" }, Save("1订单"));
-            Assert.Empty(msq.sqReadDISTINCTRec(lsCommon.Name + "\\LsBases.db", "SELECT 数据库名 FROM lsBases"));
+            Assert.Empty(msq.sqReadDISTINCTRec(lsCommon.DBPath + "\\LsBases.db", "SELECT 数据库名 FROM lsBases"));
         }
 
         [Fact]
@@ -226,7 +226,7 @@ namespace LsApp.Tests
 
             Ui.Type(mNumeric, mNumeric.NewRowIndex, 0, "单价");
             Assert.Equal(new[] { "重新编辑数据库字段后，请重新对数据库命名" }, Save("订单"));
-            Assert.Equal(new[] { "序号", "日期", "数量" }, msq.sqReadRecName(lsCommon.Name + "订单.db", "PRAGMA table_info('订单')"));
+            Assert.Equal(new[] { "序号", "日期", "数量" }, msq.sqReadRecName(lsCommon.DBPath + "订单.db", "PRAGMA table_info('订单')"));
         }
 
         [Fact]

@@ -96,8 +96,8 @@ namespace LsApp.Tests
         [Fact]
         public void PickField_LoadsItsDistinctValuesIntoColumn1()
         {
-            lsCommon.Name = Ui.NewDataDir();
-            string db = lsCommon.Name + "货品.db";
+            lsCommon.DBPath = Ui.NewDataDir();
+            string db = lsCommon.DBPath + "货品.db";
             Ui.Sql(db, "CREATE TABLE 货品(品种 TEXT, 产地 TEXT)");
             for (int i = 0; i < 25; i++)
             {

@@ -14,7 +14,7 @@ namespace LsApp.Examples
         [STAThread]
         static void Main(string[] args)
         {
-            lsCommon.Name = args[0];
+            lsCommon.DBPath = args[0];
 
             Form form = new Form();
             form.Text = "字段取值";

@@ -59,18 +59,18 @@ namespace LsApp
             label1.Left = 0;
 
             //Width的1/3显示在项目目录
-            int hWidth = 60;
-            dataGridView1.Top = hWidth ;
-            dataGridView1.Height = this.Height - hWidth ;
+            int hHeight = 60;
+            dataGridView1.Top = hHeight ;
+            dataGridView1.Height = this.Height - hHeight ;
             dataGridView1.Left = 0;
-            dataGridView1.Width = this.Width / 3 - 0;
+            dataGridView1.Width = this.Width / 3;
     
             label2.Left = this.Width / 3;
 
 
             //显示在数据目录
-            dataGridView2.Top = hWidth;
-            dataGridView2.Height = this.Height - hWidth ;
+            dataGridView2.Top = hHeight;
+            dataGridView2.Height = this.Height - hHeight ;
             dataGridView2.Left = this.Width / 3;
             dataGridView2.Width = this.Width * 2 / 3;
         }

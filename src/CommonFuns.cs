@@ -18,11 +18,10 @@ namespace LsApp
             char[] stack1 = new char[1024];//存储后缀表达式
             char[] stack2 = new char[1024];//存储运算符
             char c;//获取表达式的字符
-            int s1, s2;
+            int s2;
             // Slot 0 of stack2 is never written and stays '\0', so it acts as the empty-stack mark
             // that ends the * and / pop loop.
             int top2 = 0;//stack2的栈顶
-            s1 = str.Length;
             s2 = 0;
             int num = 0;
             c = str[num];
@@ -151,9 +150,8 @@ namespace LsApp
             char c;
             int n = 0;
             char[] temp = new char[1024];
-            char[] s = new char[1024];
             string str = "";
-            s = sv.ToCharArray();
+            char[] s = sv.ToCharArray();
             c = s[n];
             n++;
             while (c != '\0')
@@ -248,8 +246,7 @@ namespace LsApp
             char c;
             int n = 0;
             int top = 0;
-            char[] s = new char[1024];
-            s = sv.ToCharArray();
+            char[] s = sv.ToCharArray();
             c = s[n];
             n++;
             while (c != '\0')
@@ -318,7 +315,7 @@ namespace LsApp
                             {
                                 count++;
                                 c = s[n];
-                                temp = temp + Convert.ToDouble(c - '0') / Math.Pow(10, count);
+                                temp = temp + (c - '0') / Math.Pow(10, count);
                                 n++;
                                 c = s[n];
                             }

@@ -240,7 +240,7 @@ namespace LsApp
         /// <returns>计算结果</returns>
         public static double compvalue(string sv)
         {
-            if (sv == "") { return 0; }
+            if (sv.Trim() == "") { return 0; }
             double[] num = new double[1024];
             double temp;
             char c;

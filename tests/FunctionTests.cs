@@ -38,6 +38,8 @@ namespace LsApp.Tests
         [InlineData("数量*0.8", 2.4)]
         [InlineData("(数量-单价)*2", 1)]
         [InlineData("数量/折扣", 0)]
+        [InlineData("", 0)]
+        [InlineData("abc", 0)]
         public void Formula_Rules(string formula, double expected)
         {
             Assert.Equal(expected, Calc(formula), 6);

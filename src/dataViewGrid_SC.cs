@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing.Design;
 using System.Windows.Forms;
 
-using System.Data.SQLite;
-
 namespace LsApp
 {
     //---------------------------
@@ -37,24 +35,7 @@ namespace LsApp
             string recStr;
             recStr = "SELECT DISTINCT " + QuoteName(ss) + " FROM " + QuoteName(mSqName);
 
-            using var connection = new SQLiteConnection("data source=" + sPath);
-            using var command = new SQLiteCommand();
-            connection.Open();
-            command.Connection = connection;
-            command.CommandText = recStr;
-
-            using SQLiteDataReader reader = command.ExecuteReader();
-            List<string> recs = new List<string>();
-            while (reader.Read())
-            {
-                recs.Add(reader[0].ToString());
-
-                // Caps the dropdown at twenty values. With no ORDER BY, which twenty appear
-                // follows SQLite's row order.
-                if (recs.Count >= 20) break;
-            }
-            reader.Close();
-            connection.Close();
+            List<string> recs = new sqLiteInter().sqReadDISTINCTRec(sPath, recStr);
 
             //--- display record list
             DataGridViewComboEditBoxCell dcb = (DataGridViewComboEditBoxCell)Rows[nRow].Cells[nCol];
@@ -63,6 +44,10 @@ namespace LsApp
             foreach (string s in recs)
             {
                 dcb.Items.Add(s);
+
+                // Caps the dropdown at twenty values. With no ORDER BY, which twenty appear
+                // follows SQLite's row order.
+                if (dcb.Items.Count >= 20) break;
             }
         }
         //--------------
